@@ -98,7 +98,7 @@ namespace TaleWorlds.CampaignSystem
 	{
 		public enum TroopType { Member }
 		public enum PartyRosterSide { Left }
-		public delegate bool IsTroopTransferableDelegate(CharacterObject character, TroopType type, PartyRosterSide side, PartyBase LeftOwnerParty);
+		public delegate bool IsTroopTransferableDelegate(CharacterObject character, TroopType type, PartyRosterSide side, PartyBase leftOwnerParty);
 		public IsTroopTransferableDelegate IsTroopTransferable = (character, _, _, _) => !character.IsHero;
 		public CharacterObject LeftPartyLeader, RightPartyLeader;
 		public PartyBase LeftOwnerParty, RightOwnerParty;
